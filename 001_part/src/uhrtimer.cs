@@ -1,0 +1,35 @@
+using UnityEngine;
+
+[System.Serializable]
+public class uhrtimer : MonoBehaviour
+{
+
+	
+	public GameObject kollision_zeit;
+	public static float timer=59;
+	
+	void Start ()
+		{
+		
+		}
+
+	
+	void Update ()
+		{
+		timer -= Time.deltaTime;
+		if(timer <=0)
+		kollision_zeit.active=true;
+		
+		else
+		(GetComponent(typeof(TextMesh)) as TextMesh).text = ""+timer.ToString("00:00");
+		
+	
+	
+		}
+
+		public void Main ()
+		{
+		
+		}
+
+}
