@@ -31,13 +31,19 @@ public abstract class GameTest : IDisposable
 	// The score server stand-in on a free loopback port, with the scripts' score URLs pointed at it.
 	protected void Serve()
 	{
+		int port = FreePort();
+		server = ScoreServer.Start(port);
+		Levels.Server = "http://127.0.0.1:" + port;
+		Levels.PointScores();
+	}
+
+	protected static int FreePort()
+	{
 		var probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();
 		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();
-		server = ScoreServer.Start(port);
-		Levels.Server = "http://127.0.0.1:" + port;
-		Levels.PointScores();
+		return port;
 	}
 
 	protected static string Get(string page) => new WWW(Levels.Server + page).text;
@@ -49,6 +55,8 @@ public abstract class GameTest : IDisposable
 		Engine.Frame();
 	}
 
+	protected static T Add<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
+
 	protected static GameObject Named(string name) => Levels.Objects.First(g => g.name == name);
 
 	protected static void Frames(int count)
@@ -57,12 +65,12 @@ public abstract class GameTest : IDisposable
 			Engine.Frame();
 	}
 
-	// A tap on the control of that style that the last frame drew, then one frame.
+	// A tap on the control of that style that the last frame drew, then two frames: the screen shows what the tap did.
 	protected static void Tap(string style)
 	{
 		var control = Shown(style);
 		Engine.Click(control.Rect.x + 1, control.Rect.y + 1);
-		Engine.Frame();
+		Frames(2);
 	}
 
 	protected static Control Shown(string style) => Engine.Drawn.LastOrDefault(c => c.Style == style);

@@ -5,8 +5,6 @@ using Xunit;
 // Jobs whose scripts live in no level of the example: their objects are built here as a level would hold them.
 public class Scripts : GameTest
 {
-	static T Add<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
-
 	[Fact]
 	public void TeamChoicePagesByFourAndSavesTheTappedFlag()
 	{

@@ -32,18 +32,17 @@ public static class ScoreServer
 		var scores = boards.Values.Distinct().ToDictionary(b => b, b => new Dictionary<string, int>());
 		new System.Threading.Thread(() =>
 		{
-			try
-			{
-				while (true)
+			while (listener.IsListening)
+				try
 				{
 					var context = listener.GetContext();
 					lock (scores)
 						Answer(context, scores);
 				}
-			}
-			catch (Exception) when (!listener.IsListening)
-			{
-			}
+				catch (Exception)
+				{
+					// Stopped, or a client gone before its answer.
+				}
 		}) { IsBackground = true }.Start();
 		return listener;
 	}

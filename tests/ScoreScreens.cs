@@ -1,0 +1,105 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The score screens that no level of the example holds, against the score server stand-in.
+public class ScoreScreens : GameTest
+{
+	readonly List<int> loads = new List<int>();
+
+	public ScoreScreens() { Engine.Levels = loads.Add; }
+
+	static T GameOver<T>(string score) where T : MonoBehaviour, new()
+	{
+		var text = Add<GUIText>("score");
+		text.text = score;
+		text.gameObject.AddComponent<AudioSource>();
+		var screen = text.gameObject.AddComponent<T>();
+		typeof(T).GetField("myGUITextScore").SetValue(screen, text);
+		foreach (var url in typeof(T).GetFields().Where(f => f.Name.EndsWith("Url") && !f.IsStatic))
+			url.SetValue(screen, Levels.At((string)url.GetValue(screen)));
+		Frames(2);
+		return screen;
+	}
+
+	[Fact]
+	public void ShortGameOverListsInAWindowAndPostsTheTeamScore()
+	{
+		Serve();
+		Get("/fo/brasil_addscore.php?name=GER&score=20");
+		PlayerPrefs.SetString("wahl", "4");
+		GameOver<restart_def>("7");
+		Tap("btn_high");
+		Assert.Equal("HIGHSCORE", Engine.Drawn.Single(c => c.Kind == "Window").Text);
+		Assert.Equal("20", Shown("GER").Text);
+		Tap("btn_replay");
+		GameOver<restart_def>("7");
+		Tap("btn_save");
+		Assert.Equal(new[] { 1, 1 }, loads);
+		Assert.Equal("GER,20\n4,7\n", Get("/fo/brasil_display_all.php"));
+	}
+
+	[Fact]
+	public void LevelGameOverPostsTheTypedNameAndShowsTheServerText()
+	{
+		Serve();
+		Get("/fo/addscore.php?name=Ann&score=3");
+		new GameObject("kamera").AddComponent<Camera>().gameObject.AddComponent<GUILayer>();
+		GameOver<restart_level>("9");
+		Tap("btn_high");
+		Assert.Equal("Ann,3\n", Engine.Drawn.Single(c => c.Kind == "TextArea").Text);
+		Tap("style");
+		Engine.Type("Tom");
+		Engine.Frame();
+		Tap("btn_save");
+		Assert.Equal("Tom,9\nAnn,3\n", Get("/fo/display.php"));
+		GameOver<restart_level>("1");
+		Tap("style");
+		Engine.Type("level");
+		Engine.Frame();
+		Tap("btn_save");
+		GameOver<restart_level>("1");
+		Tap("btn_replay");
+		Assert.Equal(new[] { 1, 2, 2 }, loads);
+	}
+
+	[Fact]
+	public void ScorePanelSwitchesBetweenTeamAndPlayerLists()
+	{
+		Serve();
+		Get("/fo/brasil_addscore.php?name=GER&score=20");
+		Get("/fo/bo_player_addscore.php?name=Anna&score=15");
+		var panel = Add<highScore>("panel");
+		panel.bra = new GUISkin { name = "bra" };
+		Frames(2);
+		Tap("btn_high");
+		Assert.Equal(new Control("Button", new Rect(332, 204, 50, 50), "20", "GER", "bra"), Shown("GER"));
+		Tap("btn_score");
+		Assert.Null(Shown("GER"));
+		Assert.Equal("Anna,15\n", Engine.Drawn.Single(c => c.Kind == "Label").Text);
+		Tap("btn_high");
+		Assert.NotNull(Shown("GER"));
+		Tap("btn_cancel");
+		Assert.Null(Shown("GER"));
+		Assert.Null(Shown("btn_cancel"));
+	}
+
+	[Fact]
+	public void WithoutAServerTheListsShowTheErrorText()
+	{
+		Levels.Server = "http://127.0.0.1:" + FreePort();
+		Levels.PointScores();
+		Load(0);
+		var panel = Add<highScore>("panel");
+		Frames(2);
+		Assert.Equal("Error beim laden", Named("menu").GetComponent<go_play>().formText);
+		Assert.Equal("Error", panel.formText);
+		Assert.Equal("Error", panel.PlayerformText);
+		var open = Engine.Drawn.First(c => c.Style == "btn_high");
+		Engine.Click(open.Rect.x + 1, open.Rect.y + 1);
+		Engine.Frame();
+		Assert.NotNull(Shown("btn_cancel"));
+		Assert.DoesNotContain(Engine.Drawn, c => c.Skin == "bra");
+	}
+}
