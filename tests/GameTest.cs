@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -13,6 +14,8 @@ using Xunit;
 public abstract class GameTest : IDisposable
 {
 	HttpListener server;
+	// The levels loaded, in order.
+	protected readonly List<int> loads = new List<int>();
 
 	protected GameTest()
 	{
@@ -48,11 +51,16 @@ public abstract class GameTest : IDisposable
 
 	protected static string Get(string page) => new WWW(Levels.Server + page).text;
 
-	protected static void Load(int level)
+	// The level built, and its first frame run.
+	protected void Load(int level)
 	{
-		Engine.Levels = Levels.Build;
+		Engine.Levels = n =>
+		{
+			loads.Add(n);
+			Levels.Build(n);
+		};
 		Application.LoadLevel(level);
-		Engine.Frame();
+		Frames(2);
 	}
 
 	protected static T Add<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();

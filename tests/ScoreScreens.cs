@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,8 +5,6 @@ using Xunit;
 // The score screens that no level of the example holds, against the score server stand-in.
 public class ScoreScreens : GameTest
 {
-	readonly List<int> loads = new List<int>();
-
 	public ScoreScreens() { Engine.Levels = loads.Add; }
 
 	static T GameOver<T>(string score) where T : MonoBehaviour, new()

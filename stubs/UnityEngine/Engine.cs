@@ -52,6 +52,7 @@ namespace UnityEngine
 			Input.touch = Input.nextTouch;
 			Input.nextClick = null;
 			Input.nextTouch = null;
+			var waiting = routines.ToList();
 			Each(b =>
 			{
 				if (b.started)
@@ -61,7 +62,8 @@ namespace UnityEngine
 				b.Send("Main");
 			});
 			Each(b => b.Send("Update"));
-			foreach (var (owner, routine) in routines.ToList())
+			// A coroutine started in this frame goes on in the next.
+			foreach (var (owner, routine) in waiting)
 				if (owner.destroyed || !routine.MoveNext())
 					routines.Remove((owner, routine));
 			GUI.drawn = new List<Control>();
