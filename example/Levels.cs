@@ -99,6 +99,7 @@ public static class Levels
 		begin.start_hinderniss = spawner;
 		begin.uhr_zeit = clock;
 		begin.ball = ball;
+		begin.kollision_zeit = overlay;
 		picture.active = true;
 	}
 

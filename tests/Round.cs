@@ -86,10 +86,15 @@ public class Round : GameTest
 	{
 		StartRound();
 		var owl = Named("Sprite_owl00").GetComponent<click>();
+		var obstacle = Named("hindernisse").GetComponent<hinderniss_move>().hclone.transform;
 		Tap("btn_pause");
+		float x = obstacle.position.x;
+		Frames(5);
 		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(x, obstacle.position.x);
 		Tap("btn_cont");
 		Assert.Equal(1, Time.timeScale);
+		Assert.True(obstacle.position.x < x);
 		Tap("btn_mute");
 		Assert.True(owl.audio.mute && AudioListener.pause);
 		Tap("btn_unmute");
@@ -186,6 +191,11 @@ public class Round : GameTest
 		Assert.Equal(before + 10 - 1 / 30f, uhrtimer.timer, 3);
 		Assert.True(sound.gameObject == null && sound.isPlaying);
 		Assert.Contains(Engine.scene, g => g.name == "squirt(Clone)");
+		uhrtimer.timer = 0.02f;
+		Engine.Frame();
+		Assert.True(Named("game_over").active);
+		StartRound();
+		Assert.InRange(uhrtimer.timer, 58.9f, 59f);
 	}
 
 	[Fact]

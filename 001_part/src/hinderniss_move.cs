@@ -44,9 +44,10 @@ public class hinderniss_move : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Speed is re-rolled every frame and shared by all four clones, and movement is per frame,
-		// not scaled by time.
-		speed = Random.Range(0.01f,0.1f);
+		// Speed is re-rolled every frame, unless the pause has set it to 0, and shared by all four
+		// clones; movement is per frame, not scaled by time.
+		if (speed != 0)
+			speed = Random.Range(0.01f,0.1f);
 		
 		// A clone destroyed elsewhere reads as null, so it is replaced before Translate would
 		// throw on it.

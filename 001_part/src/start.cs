@@ -7,6 +7,7 @@ public class start : MonoBehaviour
 	public GameObject start_hinderniss;
 	public GameObject uhr_zeit;
 	public GameObject ball;
+	public GameObject kollision_zeit;
 	public object score;
 	public static int leben=3;
 	public static GUIText scorer_text;
@@ -25,7 +26,7 @@ public class start : MonoBehaviour
 				start_hinderniss.active = true;
 				ball.active = true;
 				windowOpen = false;
-				uhr_zeit.AddComponent<uhrtimer>();
+				uhr_zeit.AddComponent<uhrtimer>().kollision_zeit = kollision_zeit;
 				GameObject.Destroy(this);
 				gameObject.guiTexture.enabled = false;
 				points = scoretrigger.points;

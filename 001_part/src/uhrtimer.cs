@@ -10,7 +10,7 @@ public class uhrtimer : MonoBehaviour
 	
 	void Start ()
 		{
-		
+		timer = 59;
 		}
 
 	
