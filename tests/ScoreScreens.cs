@@ -9,6 +9,7 @@ public class ScoreScreens : GameTest
 
 	static T GameOver<T>(string score) where T : MonoBehaviour, new()
 	{
+		new GameObject("kamera").AddComponent<Camera>().gameObject.AddComponent<GUILayer>();
 		var text = Add<GUIText>("score");
 		text.text = score;
 		text.gameObject.AddComponent<AudioSource>();
@@ -42,7 +43,6 @@ public class ScoreScreens : GameTest
 	{
 		Serve();
 		Get("/fo/addscore.php?name=Ann&score=3");
-		new GameObject("kamera").AddComponent<Camera>().gameObject.AddComponent<GUILayer>();
 		GameOver<restart_level>("9");
 		Tap("btn_high");
 		Assert.Equal("Ann,3\n", Engine.Drawn.Single(c => c.Kind == "TextArea").Text);

@@ -36,6 +36,7 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) => !(a == b);
 		public override bool Equals(object other) => base.Equals(other);
 		public override int GetHashCode() => base.GetHashCode();
+		public override string ToString() => name + " (" + GetType().FullName + ")";
 	}
 
 	public sealed class GameObject : Object
