@@ -64,7 +64,7 @@ namespace UnityEngine
 			Each(b => b.Send("Update"));
 			// A coroutine started in this frame goes on in the next.
 			foreach (var (owner, routine) in waiting)
-				if (owner.destroyed || !routine.MoveNext())
+				if (owner.destroyed || !Resume(routine))
 					routines.Remove((owner, routine));
 			GUI.drawn = new List<Control>();
 			GUI.used = false;
@@ -101,6 +101,19 @@ namespace UnityEngine
 			var prefab = new GameObject(name);
 			scene.Remove(prefab);
 			return prefab;
+		}
+
+		static bool Resume(IEnumerator routine)
+		{
+			try
+			{
+				return routine.MoveNext();
+			}
+			catch (Exception e)
+			{
+				Debug.Log(e);
+				return false;
+			}
 		}
 
 		static void Tell(GameObject a, GameObject b, string message, Func<GameObject, object> about)
