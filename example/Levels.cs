@@ -111,7 +111,7 @@ public static class Levels
 	}
 
 	// The script, with a placeholder for each texture, clip and skin field, and its score URLs on the server.
-	static T Add<T>(GameObject owner) where T : MonoBehaviour, new()
+	public static T Add<T>(GameObject owner) where T : MonoBehaviour, new()
 	{
 		var script = owner.AddComponent<T>();
 		foreach (var field in typeof(T).GetFields())

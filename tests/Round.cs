@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -110,7 +111,7 @@ public class Round : GameTest
 		var move = Named("hindernisse").GetComponent<hinderniss_move>();
 		float x = move.hclone2.transform.position.x;
 		Object.Destroy(move.hclone);
-		var names = new System.Collections.Generic.List<string>();
+		var names = new List<string>();
 		for (int n = 0; n < 40; n++)
 		{
 			move.hclone3.transform.position = new Vector3(-16, 5, 0);

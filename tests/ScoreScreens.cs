@@ -13,10 +13,8 @@ public class ScoreScreens : GameTest
 		var text = Add<GUIText>("score");
 		text.text = score;
 		text.gameObject.AddComponent<AudioSource>();
-		var screen = text.gameObject.AddComponent<T>();
+		var screen = Levels.Add<T>(text.gameObject);
 		typeof(T).GetField("myGUITextScore").SetValue(screen, text);
-		foreach (var url in typeof(T).GetFields().Where(f => f.Name.EndsWith("Url") && !f.IsStatic))
-			url.SetValue(screen, Levels.At((string)url.GetValue(screen)));
 		Frames(2);
 		return screen;
 	}
@@ -67,8 +65,7 @@ public class ScoreScreens : GameTest
 		Serve();
 		Get("/fo/brasil_addscore.php?name=GER&score=20");
 		Get("/fo/bo_player_addscore.php?name=Anna&score=15");
-		var panel = Add<highScore>("panel");
-		panel.bra = new GUISkin { name = "bra" };
+		Levels.Add<highScore>(new GameObject("panel"));
 		Frames(2);
 		Tap("btn_high");
 		Assert.Equal(new Control("Button", new Rect(332, 204, 50, 50), "20", "GER", "bra"), Shown("GER"));
