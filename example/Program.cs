@@ -54,8 +54,9 @@ while (!Engine.Quit && (line = Console.ReadLine()) != null && line != "quit")
 			{
 				if (g.guiText != null)
 					Console.WriteLine($"GUIText {g.name} {g.guiText.text}");
-				if (g.GetComponent<TextMesh>() != null)
-					Console.WriteLine($"TextMesh {g.name} {g.GetComponent<TextMesh>().text}");
+				var mesh = g.GetComponent<TextMesh>();
+				if (mesh != null)
+					Console.WriteLine($"TextMesh {g.name} {mesh.text}");
 			}
 			break;
 		default:

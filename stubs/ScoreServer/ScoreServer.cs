@@ -50,16 +50,16 @@ public static class ScoreServer
 	static void Answer(HttpListenerContext context, Dictionary<string, Dictionary<string, int>> scores)
 	{
 		var page = context.Request.Url.AbsolutePath;
-		var query = context.Request.QueryString;
+		var name = context.Request.QueryString["name"] ?? "";
 		var text = "";
 		if (!boards.TryGetValue(page, out var board))
 			context.Response.StatusCode = 404;
 		else if (page.Contains("display"))
 			text = string.Concat(scores[board].OrderByDescending(s => s.Value).Select(s => s.Key + "," + s.Value + "\n"));
-		else if (!int.TryParse(query["score"], out var score))
+		else if (!int.TryParse(context.Request.QueryString["score"], out var score))
 			context.Response.StatusCode = 400;
 		else
-			scores[board][query["name"] ?? ""] = Math.Max(score, scores[board].GetValueOrDefault(query["name"] ?? "", int.MinValue));
+			scores[board][name] = Math.Max(score, scores[board].GetValueOrDefault(name, int.MinValue));
 		var body = Encoding.UTF8.GetBytes(text);
 		context.Response.OutputStream.Write(body, 0, body.Length);
 		context.Response.Close();
