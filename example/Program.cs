@@ -11,6 +11,8 @@ Engine.Levels = level =>
 };
 Application.LoadLevel(0);
 Engine.Frame();
+// Level 0 is built at the end of that frame and draws in the next.
+Engine.Frame();
 
 string line;
 while (!Engine.Quit && (line = Console.ReadLine()) != null && line != "quit")
@@ -45,7 +47,13 @@ while (!Engine.Quit && (line = Console.ReadLine()) != null && line != "quit")
 			Engine.Frame();
 			break;
 		case "type":
-			Engine.Type(rest);
+			if (!Engine.Type(rest))
+				Console.WriteLine("no touch keyboard");
+			break;
+		case "background":
+		case "foreground":
+			Engine.Pause(words[0] == "background");
+			Engine.Frame();
 			break;
 		case "screen":
 			foreach (var c in Engine.Drawn)
@@ -60,7 +68,7 @@ while (!Engine.Quit && (line = Console.ReadLine()) != null && line != "quit")
 			}
 			break;
 		default:
-			Console.WriteLine("commands: click X Y, frames N, hit A B, leave A B, enter A B, type TEXT, screen, quit");
+			Console.WriteLine("commands: click X Y, frames N, hit A B, leave A B, enter A B, type TEXT, background, foreground, screen, quit");
 			break;
 	}
 }

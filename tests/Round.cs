@@ -100,7 +100,7 @@ public class Round : GameTest
 		Assert.True(owl.audio.mute && AudioListener.pause);
 		Tap("btn_unmute");
 		Assert.False(owl.audio.mute || AudioListener.pause);
-		owl.OnApplicationPause(true);
+		Engine.Pause(true);
 		Assert.True(owl.paused);
 	}
 

@@ -94,7 +94,17 @@ namespace UnityEngine
 		public static void Collide(GameObject a, GameObject b) { Tell(a, b, "OnCollisionEnter", other => new Collision { gameObject = other }); }
 		public static void Separate(GameObject a, GameObject b) { Tell(a, b, "OnCollisionExit", other => new Collision { gameObject = other }); }
 		public static void Trigger(GameObject a, GameObject b) { Tell(a, b, "OnTriggerEnter", other => new Collider { gameObject = other }); }
-		public static void Type(string text) { TouchScreenKeyboard.current.text = text; }
+		// The text of the open touch keyboard; false when none is open.
+		public static bool Type(string text)
+		{
+			if (TouchScreenKeyboard.current == null)
+				return false;
+			TouchScreenKeyboard.current.text = text;
+			return true;
+		}
+
+		// The app going to the background (true) or coming back (false): OnApplicationPause on each enabled behaviour of the active objects.
+		public static void Pause(bool paused) { Each(b => b.Send("OnApplicationPause", paused)); }
 
 		public static GameObject Prefab(string name)
 		{
