@@ -51,6 +51,9 @@ public abstract class GameTest : IDisposable
 
 	protected static string Get(string page) => new WWW(Levels.Server + page).text;
 
+	// A score added as the scripts add it, with the hash of name, score and the list's key.
+	protected static void Post(string page, string name, int score, string key = "YOUR_SECRET_KEY") => Get(page + "?name=" + name + "&score=" + score + "&hash=" + ScoreServer.Hash(name + score + key));
+
 	// The level built, and its first frame run.
 	protected void Load(int level)
 	{

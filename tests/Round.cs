@@ -25,8 +25,8 @@ public class Round : GameTest
 	public void MenuListsTheTeamsAndStartsAGame()
 	{
 		Serve();
-		Get("/fo/brasil_addscore.php?name=BRA&score=12");
-		Get("/fo/brasil_addscore.php?name=GER&score=20");
+		Post("/fo/brasil_addscore.php", "BRA", 12);
+		Post("/fo/brasil_addscore.php", "GER", 20);
 		Load(0);
 		Tap("btn_high");
 		Assert.Equal(new Control("Button", new Rect(332, 264, 50, 50), "12", "BRA", "bra"), Shown("BRA"));
@@ -93,6 +93,11 @@ public class Round : GameTest
 		Frames(5);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(x, obstacle.position.x);
+		// Back from the background, a game paused with btn_pause is still paused.
+		Engine.Pause(true);
+		Engine.Pause(false);
+		Engine.Frame();
+		Assert.NotNull(Shown("btn_cont"));
 		Tap("btn_cont");
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(obstacle.position.x < x);
@@ -186,11 +191,14 @@ public class Round : GameTest
 		Assert.Equal("00:58", clock.text);
 		var sound = Add<AudioSource>("uhr_bonus");
 		sound.gameObject.AddComponent<uhrtrigger>().squirt = Engine.Prefab("squirt");
+		sound.clip = new AudioClip { length = 1 };
 		float before = uhrtimer.timer;
 		Engine.Trigger(sound.gameObject, Named("Sprite_owl00"));
 		Engine.Frame();
 		Assert.Equal(before + 10 - 1 / 30f, uhrtimer.timer, 3);
-		Assert.True(sound.gameObject == null && sound.isPlaying);
+		// The clock is gone, and its sound plays on.
+		Assert.True(sound.gameObject == null);
+		Assert.Contains(Engine.scene, g => g.audio != null && g.audio.isPlaying && g.audio.clip == sound.clip);
 		Assert.Contains(Engine.scene, g => g.name == "squirt(Clone)");
 		uhrtimer.timer = 0.02f;
 		Engine.Frame();
@@ -223,8 +231,8 @@ public class Round : GameTest
 	public void GameOverShowsTheListsAndPostsTheTeamScore()
 	{
 		Serve();
-		Get("/fo/brasil_addscore.php?name=GER&score=20");
-		Get("/fo/bo_player_addscore.php?name=Anna&score=15");
+		Post("/fo/brasil_addscore.php", "GER", 20);
+		Post("/fo/bo_player_addscore.php", "Anna", 15);
 		PlayerPrefs.SetString("wahl", "3");
 		PlayerPrefs.SetInt("high", 50);
 		GameOver(4);

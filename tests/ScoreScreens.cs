@@ -23,24 +23,26 @@ public class ScoreScreens : GameTest
 	public void ShortGameOverListsInAWindowAndPostsTheTeamScore()
 	{
 		Serve();
-		Get("/fo/brasil_addscore.php?name=GER&score=20");
+		Post("/fo/brasil_addscore.php", "GER", 20);
+		Post("/fo/brasil_addscore.php", "BRA", 12);
+		Post("/fo/brasil_addscore.php", "ITA", 5);
 		PlayerPrefs.SetString("wahl", "4");
 		GameOver<restart_def>("7");
 		Tap("btn_high");
 		Assert.Equal("HIGHSCORE", Engine.Drawn.Single(c => c.Kind == "Window").Text);
-		Assert.Equal("20", Shown("GER").Text);
+		Assert.Equal(new[] { "20", "12", "5" }, new[] { Shown("GER").Text, Shown("BRA").Text, Shown("ITA").Text });
 		Tap("btn_replay");
 		GameOver<restart_def>("7");
 		Tap("btn_save");
 		Assert.Equal(new[] { 1, 1 }, loads);
-		Assert.Equal("GER,20\n4,7\n", Get("/fo/brasil_display_all.php"));
+		Assert.Equal("GER,20\nBRA,12\n4,7\nITA,5\n", Get("/fo/brasil_display_all.php"));
 	}
 
 	[Fact]
 	public void LevelGameOverPostsTheTypedNameAndShowsTheServerText()
 	{
 		Serve();
-		Get("/fo/addscore.php?name=Ann&score=3");
+		Post("/fo/addscore.php", "Ann", 3, "mySecretKey");
 		GameOver<restart_level>("9");
 		Tap("btn_high");
 		Assert.Equal("Ann,3\n", Engine.Drawn.Single(c => c.Kind == "TextArea").Text);
@@ -63,8 +65,8 @@ public class ScoreScreens : GameTest
 	public void ScorePanelSwitchesBetweenTeamAndPlayerLists()
 	{
 		Serve();
-		Get("/fo/brasil_addscore.php?name=GER&score=20");
-		Get("/fo/bo_player_addscore.php?name=Anna&score=15");
+		Post("/fo/brasil_addscore.php", "GER", 20);
+		Post("/fo/bo_player_addscore.php", "Anna", 15);
 		Levels.Add<highScore>(new GameObject("panel"));
 		Frames(2);
 		Tap("btn_high");

@@ -229,13 +229,14 @@ public class click : MonoBehaviour
 		// because only one click is reported per event.
 		if ( !paused && GUI.Button(new Rect(0, Screen.height-100, 100, 100), string.Empty, "btn_pause") )
 		{ 			
-			GUI.Label(new Rect(Screen.width/2 -50, Screen.height/2 -15, 100, 30), "Game paused");
 			// timeScale 0 freezes physics and Time.time-based logic, and the obstacle speed is
 			// zeroed on its own. Continue must restore both, to 1 and 0.05.
 			Time.timeScale = (0);
 			hinderniss_move.speed = 0.0f;				
 			paused = true;
 		}
+		if ( paused )
+			GUI.Label(new Rect(Screen.width/2 -50, Screen.height/2 -15, 100, 30), "Game paused");
 		if ( paused && GUI.Button(new Rect(0, Screen.height-100, 100, 100), string.Empty, "btn_cont") )
 		{ 						
 			Time.timeScale = (1);
@@ -263,8 +264,8 @@ public class click : MonoBehaviour
 	public virtual void OnApplicationPause (bool pauseStatus)
 	{ 
 		// When the app is backgrounded the flag changes, but timeScale and obstacle speed are left
-		// alone.
-		paused = pauseStatus;
+		// alone. A game paused with btn_pause (timeScale 0) stays paused when the app comes back.
+		paused = pauseStatus || Time.timeScale == 0;
 	}			
 		
 }

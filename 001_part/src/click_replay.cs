@@ -10,9 +10,9 @@ public class click_replay : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// GetMouseButton stays true while held, so this can fire on several frames. It acts only
-		// on the object named "texture_play".
-		if (Input.GetMouseButton(0) && gameObject.name == "texture_play")
+		// GetMouseButtonDown is true only in the frame of the tap. It acts only on the object named
+		// "texture_play".
+		if (Input.GetMouseButtonDown(0) && gameObject.name == "texture_play")
 			Application.LoadLevel(1);
 	}	
 }

@@ -89,8 +89,9 @@ public class go_play : MonoBehaviour
 								
 				for (int l = 0; l < split_01_length; l++)
 				{					
-					// A line without a comma makes split_02[1] throw, which ends this OnGUI pass.
+					// A line without a comma is skipped.
 					split_02 = split_01[l].Split(","[0]);
+					if (split_02.Length < 2) continue;
 					
 					name_save[l] = split_02[0];
 					player_save[l] = split_02[1];

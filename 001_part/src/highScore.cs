@@ -161,9 +161,9 @@ public class highScore : MonoBehaviour {
 int i;
 	for( i=0;i<pos;i++)
 	{	
-	// A line without a comma leaves parts with one element, and parts[1] then throws
-	// IndexOutOfRangeException.
+	// A line without a comma leaves parts with one element, and is skipped.
 	parts=lines[i].Split(','); 
+	if (parts.Length < 2) continue;
 		
 		allname[i] = parts[0];
 		allpoints[i] = parts[1];

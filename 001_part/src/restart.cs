@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Security.Cryptography;
+using System.Text;
 using UnityEngine;
 
 
@@ -199,6 +201,7 @@ public class restart : MonoBehaviour
 
 			for (int i = 0; i < upper; i++) {
 				string[] array = split = data[i].Split(","[0]);
+				if (array.Length < 2) continue;
 				dataNew[i] = array[0];
 				temp[i] = array[1];
 				Debug.Log("nummer:" + i + " : " + array[0] + " - " + array[1]);
@@ -422,7 +425,7 @@ public class restart : MonoBehaviour
 
     public IEnumerator postScore(object spielname, object punkte)
     {
-        string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + this.secretKey;
+        string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(Convert.ToString(spielname) + punkte + this.secretKey))).Replace("-", "").ToLower();
         WWW hs_post = new WWW(highscore_url);
         yield return hs_post;
         scoretrigger.points = 0;
@@ -436,7 +439,7 @@ public class restart : MonoBehaviour
 
     public IEnumerator postPlayerScore(object spielname, object punkte)
     {
-        string player_highscore_url = addPlayerScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + this.secretKey;
+        string player_highscore_url = addPlayerScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(Convert.ToString(spielname) + punkte + this.secretKey))).Replace("-", "").ToLower();
         WWW hs_post = new WWW(player_highscore_url);
         yield return hs_post;
         StartCoroutine(this.postScore(input, punkte));

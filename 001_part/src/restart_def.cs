@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Security.Cryptography;
+using System.Text;
 using UnityEngine;
 
 [Serializable]
@@ -111,6 +113,7 @@ public class restart_def : MonoBehaviour
 		upper = data.Length - 1;
 		for (int i = 0; i < upper; i++) {
 			string[] array = split = data[i].Split(","[0]);
+			if (array.Length < 2) continue;
 			dataNew[i] = array[0];
 			temp[i] = array[1];
 			Debug.Log("nummer:" + i + " : " + array[0] + " - " + array[1]);
@@ -122,7 +125,7 @@ public class restart_def : MonoBehaviour
 				{
 				}
 			}
-			else if(num == 1)
+			else if(num >= 1)
 			{
 				if (GUILayout.Button(split[1], split[0]))
 				{
@@ -142,7 +145,7 @@ public class restart_def : MonoBehaviour
 
 	public IEnumerator postScore(object spielname, object punkte)
 	{
-		string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + this.secretKey;
+		string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(Convert.ToString(spielname) + punkte + this.secretKey))).Replace("-", "").ToLower();
 		WWW hs_post = new WWW(highscore_url);
 		yield return hs_post;
 		scoretrigger.points = 0;

@@ -1,5 +1,7 @@
 using UnityEngine;
 using System.Collections;
+using System.Security.Cryptography;
+using System.Text;
 
 [System.Serializable]
 public class restart_level : MonoBehaviour
@@ -96,7 +98,7 @@ public class restart_level : MonoBehaviour
 		
 		
 		
-		string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL((string)spielname) + "&score=" + punkte + "&hash=" + secretKey;
+		string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL((string)spielname) + "&score=" + punkte + "&hash=" + System.BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes((string)spielname + punkte + secretKey))).Replace("-", "").ToLower();
 		
 		if(object.Equals(spielname, "level")){
 		Application.LoadLevel(2);

@@ -20,7 +20,7 @@ public GameObject squirt;
 		uhrtimer.timer = time_alt;
 		
 		Destroy (this.gameObject);
-		audio.Play();
+		AudioSource.PlayClipAtPoint(audio.clip, transform.position);
 		Debug.Log("Uhrzeit");
 		}
 		}

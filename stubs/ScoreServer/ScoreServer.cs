@@ -1,10 +1,12 @@
 // Stand-in for the game's own high-score server, whose PHP pages are not here. It serves the pages
 // the scripts call under /fo/ on 127.0.0.1: each add page keeps a name's best score, each display
-// page lists "name,score" lines, best first. The boards live in memory.
+// page lists "name,score" lines, best first. An add must carry as its hash the MD5 (lowercase hex) of
+// name, score and the board's secret key, as the scripts hold it. The boards live in memory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 
 public static class ScoreServer
@@ -15,6 +17,10 @@ public static class ScoreServer
 		["/fo/brasil_addscore.php"] = "team", ["/fo/brasil_display_all.php"] = "team",
 		["/fo/bo_player_addscore.php"] = "player", ["/fo/bo_display_all.php"] = "player",
 		["/fo/addscore.php"] = "level", ["/fo/display.php"] = "level",
+	};
+	static readonly Dictionary<string, string> keys = new Dictionary<string, string>
+	{
+		["team"] = "YOUR_SECRET_KEY", ["player"] = "YOUR_SECRET_KEY", ["level"] = "mySecretKey",
 	};
 
 	public static void Main(string[] args)
@@ -58,10 +64,14 @@ public static class ScoreServer
 			text = string.Concat(scores[board].OrderByDescending(s => s.Value).Select(s => s.Key + "," + s.Value + "\n"));
 		else if (!int.TryParse(context.Request.QueryString["score"], out var score))
 			context.Response.StatusCode = 400;
+		else if (context.Request.QueryString["hash"] != Hash(name + context.Request.QueryString["score"] + keys[board]))
+			context.Response.StatusCode = 403;
 		else
 			scores[board][name] = Math.Max(score, scores[board].GetValueOrDefault(name, int.MinValue));
 		var body = Encoding.UTF8.GetBytes(text);
 		context.Response.OutputStream.Write(body, 0, body.Length);
 		context.Response.Close();
 	}
+
+	public static string Hash(string text) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text))).ToLowerInvariant();
 }

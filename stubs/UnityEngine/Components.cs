@@ -7,7 +7,10 @@ namespace UnityEngine
 {
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
-	public class AudioClip : Object { }
+	public class AudioClip : Object
+	{
+		public float length;
+	}
 	public class GUISkin : Object { }
 
 	public class Material : Object
@@ -30,6 +33,16 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip) { played.Add(clip); }
 		public void Play() { played.Add(clip); isPlaying = true; }
 		public void Stop() { isPlaying = false; }
+
+		// Plays the clip from a new object at that point, which is destroyed when the clip has played.
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			var source = new GameObject("One shot audio").AddComponent<AudioSource>();
+			source.transform.position = position;
+			source.clip = clip;
+			source.Play();
+			Destroy(source.gameObject, clip.length);
+		}
 	}
 
 	public static class AudioListener
