@@ -201,8 +201,11 @@ public class Round : GameTest
 		Assert.Contains(Engine.scene, g => g.audio != null && g.audio.isPlaying && g.audio.clip == sound.clip);
 		Assert.Contains(Engine.scene, g => g.name == "squirt(Clone)");
 		uhrtimer.timer = 0.02f;
+		start.leben = 1;
+		start.pap = 2;
 		Engine.Frame();
 		Assert.True(Named("game_over").active);
+		Assert.Equal(new[] { 3, 0 }, new[] { start.leben, start.pap });
 		StartRound();
 		Assert.InRange(uhrtimer.timer, 58.9f, 59f);
 	}

@@ -18,8 +18,11 @@ public class uhrtimer : MonoBehaviour
 		{
 		timer -= Time.deltaTime;
 		if(timer <=0)
+		{
 		kollision_zeit.active=true;
-		
+		start.leben=3;
+		start.pap=0;
+		}
 		else
 		(GetComponent(typeof(TextMesh)) as TextMesh).text = ""+timer.ToString("00:00");
 		
