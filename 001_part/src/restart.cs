@@ -425,7 +425,7 @@ public class restart : MonoBehaviour
 
     public IEnumerator postScore(object spielname, object punkte)
     {
-        string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(Convert.ToString(spielname) + punkte + this.secretKey))).Replace("-", "").ToLower();
+        string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + Md5Sum(Convert.ToString(spielname) + punkte + this.secretKey);
         WWW hs_post = new WWW(highscore_url);
         yield return hs_post;
         scoretrigger.points = 0;
@@ -439,7 +439,7 @@ public class restart : MonoBehaviour
 
     public IEnumerator postPlayerScore(object spielname, object punkte)
     {
-        string player_highscore_url = addPlayerScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(Convert.ToString(spielname) + punkte + this.secretKey))).Replace("-", "").ToLower();
+        string player_highscore_url = addPlayerScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + Md5Sum(Convert.ToString(spielname) + punkte + this.secretKey);
         WWW hs_post = new WWW(player_highscore_url);
         yield return hs_post;
         StartCoroutine(this.postScore(input, punkte));
@@ -451,6 +451,12 @@ public class restart : MonoBehaviour
             print("There was an error posting the high score: " + hs_post.error);
         }
     }
+
+	// The hash that a score post carries: the MD5 of name, score and secret key, in lowercase hex.
+	public static string Md5Sum(string text)
+	{
+		return BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "").ToLower();
+	}
 
 	public IEnumerator getScores()
 	{

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Security.Cryptography;
-using System.Text;
 using UnityEngine;
 
 [Serializable]
@@ -145,7 +143,7 @@ public class restart_def : MonoBehaviour
 
 	public IEnumerator postScore(object spielname, object punkte)
 	{
-		string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(Convert.ToString(spielname) + punkte + this.secretKey))).Replace("-", "").ToLower();
+		string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(Convert.ToString(spielname)) + "&score=" + punkte + "&hash=" + restart.Md5Sum(Convert.ToString(spielname) + punkte + this.secretKey);
 		WWW hs_post = new WWW(highscore_url);
 		yield return hs_post;
 		scoretrigger.points = 0;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Security.Cryptography;
-using System.Text;
 
 [System.Serializable]
 public class restart_level : MonoBehaviour
@@ -98,7 +96,7 @@ public class restart_level : MonoBehaviour
 		
 		
 		
-		string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL((string)spielname) + "&score=" + punkte + "&hash=" + System.BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes((string)spielname + punkte + secretKey))).Replace("-", "").ToLower();
+		string highscore_url = addScoreUrl + "name=" + WWW.EscapeURL((string)spielname) + "&score=" + punkte + "&hash=" + restart.Md5Sum((string)spielname + punkte + secretKey);
 		
 		if(object.Equals(spielname, "level")){
 		Application.LoadLevel(2);
