@@ -83,19 +83,19 @@ public class bra_play : MonoBehaviour {
 
 			}
 			// The string turns into a GUIStyle by name lookup in the current GUI.skin.
-			if(GUI.Button(new Rect(Screen.width/2-200, Screen.height/2-50, 100,100), string.Empty,(GUIStyle)(string)flagge1)){
+			if(GUI.Button(new Rect(Screen.width/2-200, Screen.height/2-50, 100,100), string.Empty,(string)flagge1)){
 				wahl = f1;
 				select = true;
 			}
-			if(GUI.Button(new Rect(Screen.width/2-90, Screen.height/2-50, 100,100), string.Empty,(GUIStyle)(string)flagge2)){
+			if(GUI.Button(new Rect(Screen.width/2-90, Screen.height/2-50, 100,100), string.Empty,(string)flagge2)){
 				wahl = f2;
 				select = true;
 			}
-			if(GUI.Button(new Rect(Screen.width/2+20, Screen.height/2-50, 100,100), string.Empty,(GUIStyle)(string)flagge3)){
+			if(GUI.Button(new Rect(Screen.width/2+20, Screen.height/2-50, 100,100), string.Empty,(string)flagge3)){
 				wahl = f3;
 				select = true;
 			}
-			if(GUI.Button(new Rect(Screen.width/2+130, Screen.height/2-50, 100,100), string.Empty,(GUIStyle)(string)flagge4)){
+			if(GUI.Button(new Rect(Screen.width/2+130, Screen.height/2-50, 100,100), string.Empty,(string)flagge4)){
 				wahl = f4;
 				select = true;
 				

@@ -50,7 +50,7 @@ public class go_play : MonoBehaviour
 			// as a string and becomes the suffix of the "ball" style name in play.
 			wahl = UnityEngine.Random.Range(1, 32);
 			wahl1 = wahl.ToString();
-			PlayerPrefs.SetString("wahl", (string)Boo.Lang.Runtime.RuntimeServices.Coerce(wahl1, typeof(string)));
+			PlayerPrefs.SetString("wahl", (string)wahl1);
 			// Saved before the level load so the play scene can read "wahl".
 			PlayerPrefs.Save();				
 			Application.LoadLevel(2);

@@ -25,7 +25,7 @@ public class restart : MonoBehaviour
 
 	public GUIText myGUITextScore;
 
-	private Rect textrect = new Rect((float)(Screen.width/2-230), (float)(Screen.height/2-180), 460, 460);
+	private Rect textrect = new Rect(Screen.width/2-230, Screen.height/2-180, 460, 460);
 
 	public string formText = string.Empty;
 
@@ -161,7 +161,7 @@ public class restart : MonoBehaviour
             GUILayout.BeginArea(textrect);
             scrollPosition = GUILayout.BeginScrollView(scrollPosition, GUILayout.Width(400), GUILayout.Height(400));
 			
-			GUILayout.Label(PlayerformText, new GUILayoutOption[0]);
+			GUILayout.Label(PlayerformText);
 
             GUILayout.EndScrollView();
             GUILayout.EndArea();

@@ -19,7 +19,7 @@ public class restart_def : MonoBehaviour
 
 	public GUIText myGUITextScore;
 
-	private Rect textrect = new Rect((float)(Screen.width/2-185), (float)(Screen.height/2-180), 370, 400);
+	private Rect textrect = new Rect(Screen.width/2-185, Screen.height/2-180, 370, 400);
 
 	public string formText = string.Empty;
 	
@@ -90,7 +90,7 @@ public class restart_def : MonoBehaviour
 		if (this.geladen == true)
 		{
 			speichern = false;
-			windowRect = GUILayout.Window(0, windowRect, new GUI.WindowFunction(DoMyWindow), "HIGHSCORE", new GUILayoutOption[]{ GUILayout.Width(Screen.width - 50) });
+			windowRect = GUILayout.Window(0, windowRect, DoMyWindow, "HIGHSCORE", GUILayout.Width(Screen.width - 50));
 
 		}
 	}

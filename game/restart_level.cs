@@ -130,6 +130,6 @@ public class restart_level : MonoBehaviour
 
 	public void Main ()
 		{
-			test = Camera.main.GetComponent(typeof(GUILayer)) as GUILayer;
+			test = Camera.main.GetComponent<GUILayer>();
 		}
 }

@@ -24,7 +24,7 @@ public class uhrtimer : MonoBehaviour
 		start.pap=0;
 		}
 		else
-		(GetComponent(typeof(TextMesh)) as TextMesh).text = ""+timer.ToString("00:00");
+		GetComponent<TextMesh>().text = timer.ToString("00:00");
 		
 	
 	

@@ -109,7 +109,6 @@ namespace UnityEngine
 			set => gameObject.active = value;
 		}
 
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
 		internal virtual Component CopyTo(GameObject owner)
