@@ -10,16 +10,14 @@ public class balken_pos_links : MonoBehaviour {
 		public virtual void  Start (){
 			x_screen = Screen.width;
 			if(x_screen<=800){
-				float pos_x = -7.344366f;
 				Vector3 temp = gameObject.transform.position;
-				temp.x = pos_x;
+				temp.x = -7.344366f;
 				gameObject.transform.position = temp;	
 			}
 			// A width of exactly 800 matches both checks; this later one wins.
 			if(x_screen>=800){
-				float pos_x = -7.758578f;
 				Vector3 temp = gameObject.transform.position;
-				temp.x = pos_x;
+				temp.x = -7.758578f;
 				gameObject.transform.position = temp;	
 			}
 			

@@ -75,7 +75,6 @@ public class go_play : MonoBehaviour
 				string[] name_save = null;
 				string[] player_save = null;
 				int split_01_length;		
-				split_01_length = default(int);				
 				
 				// The server text is expected to be lines of "style,label" separated by '\n'.
 				split_01 = formText.Split("\n"[0]);	

@@ -12,17 +12,15 @@ public class green_links : MonoBehaviour
 		// At exactly 800 both branches run, and the second wins, giving x = -9.
 		if (x_screen <= 800)
 		{
-			float x_neu = -7.40832f;
 			Vector3 neue_position  = gameObject.transform.position;
-			neue_position.x = x_neu;
+			neue_position.x = -7.40832f;
 			gameObject.transform.position = neue_position;
 		}
 		
 		if (x_screen >= 800)
 		{
-			int x_neu = -9;
 			Vector3 neue_position  = gameObject.transform.position;
-			neue_position.x = x_neu;
+			neue_position.x = -9;
 			gameObject.transform.position = neue_position;
 		}
 				

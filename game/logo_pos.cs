@@ -27,21 +27,18 @@ void Start () {
 		//all sizes in pixels
 
 
-		int m = Screen.height/2-(Screen.height/4);
 		// Rect is a struct, so each change is made on a copy and written back to pixelInset.
 		Rect inset = guiTexture.pixelInset;
-		inset.y= m; 
+		inset.y= Screen.height/2-(Screen.height/4); 
 		guiTexture.pixelInset = inset;
 		// x is computed from the old width, before the width is set to half the screen below, so
 		// centering uses the previous width.
-		float n = Screen.width/2-guiTexture.pixelInset.width/2;
 		inset = guiTexture.pixelInset;
-		inset.x= n; 
+		inset.x= Screen.width/2-guiTexture.pixelInset.width/2; 
 		guiTexture.pixelInset = inset;
 		
-		int i = Screen.width/2;
 		inset = guiTexture.pixelInset;
-		inset.width= i;
+		inset.width= Screen.width/2;
 		guiTexture.pixelInset = inset;
 	
 		}

@@ -200,207 +200,206 @@ public class restart : MonoBehaviour
 
 
 			for (int i = 0; i < upper; i++) {
-				string[] array = split = data[i].Split(","[0]);
-				if (array.Length < 2) continue;
-				dataNew[i] = array[0];
-				temp[i] = array[1];
-				Debug.Log("nummer:" + i + " : " + array[0] + " - " + array[1]);
-				int num = i;
+				split = data[i].Split(","[0]);
+				if (split.Length < 2) continue;
+				dataNew[i] = split[0];
+				temp[i] = split[1];
+				Debug.Log("nummer:" + i + " : " + split[0] + " - " + split[1]);
 
 
-				if(num == 0)
+				if(i == 0)
 				{
 					if ((GUI.Button(new Rect(50,   0, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 1)
+				else if(i == 1)
 				{
 					if ((GUI.Button(new Rect(50,  60, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 2)
+				else if(i == 2)
 				{
 					if ((GUI.Button(new Rect(50, 120, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 3)
+				else if(i == 3)
 				{
 					if((GUI.Button(new Rect(50, 180, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 4)
+				else if(i == 4)
 				{
 					if((GUI.Button(new Rect(50, 240, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 5)
+				else if(i == 5)
 				{
 					if((GUI.Button(new Rect(50, 300, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 6)
+				else if(i == 6)
 				{   
 					if((GUI.Button(new Rect(50, 360, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 7)
+				else if(i == 7)
 				{
 					if ((GUI.Button(new Rect(130, 0, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 8)
+				else if(i == 8)
 				{
 					if ((GUI.Button(new Rect(130, 60, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 9)
+				else if(i == 9)
 				{
 					if ((GUI.Button(new Rect(130, 120, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 10)
+				else if(i == 10)
 				{
 					if((GUI.Button(new Rect(130, 180, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 11)
+				else if(i == 11)
 				{
 					if((GUI.Button(new Rect(130, 240, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 12)
+				else if(i == 12)
 				{
 					if((GUI.Button(new Rect(130, 300, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 13)
+				else if(i == 13)
 				{   
 					if((GUI.Button(new Rect(130, 360, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 14)
+				else if(i == 14)
 				{
 					if ((GUI.Button(new Rect(210, 0, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 15)
+				else if(i == 15)
 				{
 					if ((GUI.Button(new Rect(210, 60, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 16)
+				else if(i == 16)
 				{
 					if ((GUI.Button(new Rect(210, 120, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 17)
+				else if(i == 17)
 				{
 					if((GUI.Button(new Rect(210, 180, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 18)
+				else if(i == 18)
 				{
 					if((GUI.Button(new Rect(210, 240, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 19)
+				else if(i == 19)
 				{
 					if((GUI.Button(new Rect(210, 300, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 20)
+				else if(i == 20)
 				{   
 					if((GUI.Button(new Rect(210, 360, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 21)
+				else if(i == 21)
 				{
 					if ((GUI.Button(new Rect(290, 0, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 22)
+				else if(i == 22)
 				{
 					if ((GUI.Button(new Rect(290, 60, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 23)
+				else if(i == 23)
 				{
 					if ((GUI.Button(new Rect(290, 120, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 24)
+				else if(i == 24)
 				{
 					if((GUI.Button(new Rect(290, 180, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 25)
+				else if(i == 25)
 				{
 					if((GUI.Button(new Rect(290, 240, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 26)
+				else if(i == 26)
 				{
 					if((GUI.Button(new Rect(290, 300, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 27)
+				else if(i == 27)
 				{   
 					if((GUI.Button(new Rect(290, 360, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 28)
+				else if(i == 28)
 				{
 					if ((GUI.Button(new Rect(370, 0, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 29)
+				else if(i == 29)
 				{
 					if ((GUI.Button(new Rect(370, 60, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 30)
+				else if(i == 30)
 				{
 					if ((GUI.Button(new Rect(370, 120, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 31)
+				else if(i == 31)
 				{
 					if((GUI.Button(new Rect(370, 180, 50, 50), split[1], split[0])))
 					{
 					}
 				}
-				else if(num == 32)
+				else if(i == 32)
 				{
 					if((GUI.Button(new Rect(370, 240, 50, 50), split[1], split[0])))
 					{

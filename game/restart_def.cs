@@ -110,20 +110,19 @@ public class restart_def : MonoBehaviour
 		string[] split = null;
 		upper = data.Length - 1;
 		for (int i = 0; i < upper; i++) {
-			string[] array = split = data[i].Split(","[0]);
-			if (array.Length < 2) continue;
-			dataNew[i] = array[0];
-			temp[i] = array[1];
-			Debug.Log("nummer:" + i + " : " + array[0] + " - " + array[1]);
+			split = data[i].Split(","[0]);
+			if (split.Length < 2) continue;
+			dataNew[i] = split[0];
+			temp[i] = split[1];
+			Debug.Log("nummer:" + i + " : " + split[0] + " - " + split[1]);
 
-			int num = i;
-			if(num == 0)
+			if(i == 0)
 			{
 				if (GUILayout.Button(split[1], split[0]))
 				{
 				}
 			}
-			else if(num >= 1)
+			else if(i >= 1)
 			{
 				if (GUILayout.Button(split[1], split[0]))
 				{
@@ -163,7 +162,7 @@ public class restart_def : MonoBehaviour
 		Debug.Log(hs_get.text);
 		if (!string.IsNullOrEmpty(hs_get.error))
 		{
-			this.formText = this.formText = "Error";
+			this.formText = "Error";
 		}
 		else
 		{

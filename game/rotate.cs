@@ -4,8 +4,7 @@ public class rotate : MonoBehaviour {
 	public float rotationSpeed = 0.05f;
 	// Update is called once per frame
 	void Update () {
-		float rotation_speed = rotationSpeed;
-		transform.Rotate(rotation_speed,rotation_speed,rotation_speed);
+		transform.Rotate(rotationSpeed,rotationSpeed,rotationSpeed);
 	}
 
 	public void Main ()
