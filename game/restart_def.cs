@@ -105,15 +105,15 @@ public class restart_def : MonoBehaviour
 		string[] data = this.formText.Split('\n');
 
 		int upper = 0;
-		string[] temp = new string[data.Length];
-		string[] dataNew = new string[data.Length];
+		string[] allpoints = new string[data.Length];
+		string[] allname = new string[data.Length];
 		string[] split = null;
 		upper = data.Length - 1;
 		for (int i = 0; i < upper; i++) {
 			split = data[i].Split(","[0]);
 			if (split.Length < 2) continue;
-			dataNew[i] = split[0];
-			temp[i] = split[1];
+			allname[i] = split[0];
+			allpoints[i] = split[1];
 			Debug.Log("nummer:" + i + " : " + split[0] + " - " + split[1]);
 
 			if(i == 0)
