@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs that run in the example's levels: the menu, and a round of the game in level 2.
+// The example's levels at work: the menu, and a round of the game in level 2.
 public class Round : GameTest
 {
 	void StartRound()

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs whose scripts live in no level of the example: their objects are built here as a level would hold them.
+// Scripts that live in no level of the example: their objects are built here as a level would hold them.
 public class Scripts : GameTest
 {
 	[Fact]
