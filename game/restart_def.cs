@@ -116,17 +116,8 @@ public class restart_def : MonoBehaviour
 			allpoints[i] = split[1];
 			Debug.Log("nummer:" + i + " : " + split[0] + " - " + split[1]);
 
-			if(i == 0)
+			if (GUILayout.Button(split[1], split[0]))
 			{
-				if (GUILayout.Button(split[1], split[0]))
-				{
-				}
-			}
-			else if(i >= 1)
-			{
-				if (GUILayout.Button(split[1], split[0]))
-				{
-				}
 			}
 		}
 		GUILayout.EndScrollView();
